@@ -1,0 +1,11 @@
+namespace Library
+	{
+	/// <summary>
+	/// Selects which controls the FormScanPreview constructor removes.
+	/// </summary>
+	public enum FormScanPreviewMode
+		{
+		ShowAsWindow,
+		ShowAsDialog
+		}
+	}

@@ -80,7 +80,6 @@ namespace Library
 			this.AcceptButton = this.PushOK;
 			this.AutoScaleMode = AutoScaleMode.None;
 			this.CancelButton = this.PushCancel;
-			this.ClientSize = new System.Drawing.Size(420, 260);
 			this.ControlBox = false;
 			this.Controls.Add(this.PanelPush);
 			this.Controls.Add(this.PictureFrame);
@@ -93,6 +92,8 @@ namespace Library
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Video Capture";
+			// Set after Text, so that Mono counts the caption in the form's size.
+			this.ClientSize = new System.Drawing.Size(420, 260);
 			this.Load += new System.EventHandler(this.FormCapture_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCapture_FormClosing);
 			this.PanelPush.ResumeLayout(false);

@@ -64,15 +64,18 @@ namespace Library
 		public void FormLoad(Form f)
 			{ FormLoad(f,null); }
 		/// <summary>
-		/// Restores the bounds that FormSave stored. Where none are stored, the form is centred
-		/// over its owner, at size's fractions of the owner where size is given.
+		/// Restores the place that FormSave stored, and the size of a sizable form; a fixed form
+		/// keeps the size that its constructor gave it. Where nothing is stored, the form is
+		/// centred over its owner, at size's fractions of the owner where size is given.
 		/// </summary>
 		public void FormLoad(Form f, FormSize size)
 			{
 			string k = f.Name;
 			if (Tokens.ContainsKey(k + ".Width"))
 				{
-				f.Bounds = new Rectangle(GetInt32(k + ".Left"),GetInt32(k + ".Top"),GetInt32(k + ".Width"),GetInt32(k + ".Height"));
+				if (f.FormBorderStyle == FormBorderStyle.Sizable)
+					{ f.Size = new Size(GetInt32(k + ".Width"),GetInt32(k + ".Height")); }
+				f.Location = new Point(GetInt32(k + ".Left"),GetInt32(k + ".Top"));
 				return;
 				}
 			if (size != null)

@@ -25,6 +25,28 @@ public class RuleTests
 		Assert.Equal(2,read.GetInt32("ImageSource"));
 		File.Delete(name);
 		}
+	/// <summary>
+	/// A fixed form gets back its place but keeps the size of its own mask; a sizable one gets
+	/// back its size too.
+	/// </summary>
+	[Fact]
+	public void InitFile_FormLoadRestoresThePlaceAndOnlyASizableFormsSize()
+		{
+		InitFile I = new InitFile();
+		FormScanSource all = new FormScanSource(ScanSource.File | ScanSource.Scan | ScanSource.Video);
+		all.Location = new System.Drawing.Point(40,50);
+		I.FormSave(all);
+		FormScanSource two = new FormScanSource(ScanSource.Default);
+		I.FormLoad(two);
+		Assert.Equal(92,two.ClientSize.Height);
+		Assert.Equal(all.Location,two.Location);
+		FormScanPreview P = new FormScanPreview(FormScanPreviewMode.ShowAsWindow);
+		P.Size = new System.Drawing.Size(700,400);
+		I.FormSave(P);
+		FormScanPreview Q = new FormScanPreview(FormScanPreviewMode.ShowAsWindow);
+		I.FormLoad(Q);
+		Assert.Equal(P.Bounds,Q.Bounds);
+		}
 	[Fact]
 	public void StringTable_SplitsAtTheFirstEquals()
 		{

@@ -203,6 +203,7 @@ namespace Library
 						break;
 						}
 					}
+				f.Dispose();
 				}
 			// Tear down in reverse order of setup: fade out, stop the shadow, give the owner back,
 			// then dispose.
@@ -273,8 +274,10 @@ namespace Library
 						{
 						// Any load or save error shows a message and reopens the file dialog. Only
 						// Cancel leaves with nothing saved.
-						Bitmap B = new Bitmap(FD.FileName);
-						Picture.SafeSave(B,FName,System.Drawing.Imaging.ImageFormat.Bmp);
+						using (Bitmap B = new Bitmap(FD.FileName))
+							{
+							Picture.SafeSave(B,FName,System.Drawing.Imaging.ImageFormat.Bmp);
+							}
 						again = false;
 						}
 					catch
@@ -298,8 +301,8 @@ namespace Library
 				try
 					{
 					// A zero handle means no image came back, so the loop leaves with again still
-					// true. An exception shows its text in the message and the scan is tried
-					// again.
+					// true. An exception shows its text in the message; OK tries the scan again,
+					// Cancel leaves with nothing saved.
 					IntPtr hbitmap = TWAINBridge.Image();
 					if (hbitmap != IntPtr.Zero)
 						{
@@ -314,8 +317,8 @@ namespace Library
 					string Caption = TableMess.Table["ErrHeading"];
 					string Mess = TableMess.Table["ErrScan"];
 					Mess += " (" + E.Message + ")";
-					MyMessageBox.Show(this,Mess,Caption,MessageBoxButtons.OK,MessageBoxIcon.Exclamation,1.0f,LangDocument.Document.DocumentElement);
-					continue;
+					if (MyMessageBox.Show(this,Mess,Caption,MessageBoxButtons.OKCancel,MessageBoxIcon.Exclamation,1.0f,LangDocument.Document.DocumentElement)==DialogResult.OK)
+						{ continue; }
 					}
 				break;
 				}
@@ -338,6 +341,7 @@ namespace Library
 			else
 				if (Cap.ShowDialog(this)==DialogResult.OK)
 				{ again = false;  }
+			Cap.Dispose();
 			return again;
 			}
 		}

@@ -139,6 +139,10 @@ namespace Library
 				{
 				components.Dispose();
 				}
+			if( disposing && (the_image != null) )
+				{
+				the_image.Dispose();
+				}
 			base.Dispose( disposing );
 			}
 		private void InitializeComponent()

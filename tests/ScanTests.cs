@@ -63,19 +63,17 @@ public class ScanTests : IDisposable
 		Assert.Equal(new Size(50,70),Driver.Bmp(output));
 		}
 	[Fact]
-	public void Scanner_FailedScanShowsErrScanAndTriesAgain_NoImageWritesNothing()
+	public void Scanner_FailedScanShowsErrScan_OkTriesAgain_CancelOrNoImageWritesNothing()
 		{
 		string bad = Path.Combine(dir,"bad.png");
 		File.WriteAllText(bad,"no image");
 		Environment.SetEnvironmentVariable("SCAN_STANDIN_IMAGE",bad);
-		Assert.True(Scan(ScanSource.Scan, f =>
-			{
-			string m = Driver.Message(f);
-			Assert.StartsWith("The scanner did not deliver an image. (",m);
-			Assert.Contains(bad,m);
-			Environment.SetEnvironmentVariable("SCAN_STANDIN_IMAGE",null);
-			return Driver.Push(f,"PushOK");
-			}));
+		Func<Form,bool> error = f => Driver.Message(f) != null && Driver.Message(f).StartsWith("The scanner did not deliver an image. (") && Driver.Message(f).Contains(bad);
+		Assert.True(Scan(ScanSource.Scan,
+			f => error(f) && Driver.Push(f,"PushOK"),
+			f => error(f) && Driver.Push(f,"PushCancel")));
+		Environment.SetEnvironmentVariable("SCAN_STANDIN_IMAGE",null);
+		Assert.True(Scan(ScanSource.Scan));
 		Assert.False(File.Exists(output));
 		}
 	[Fact]

@@ -239,8 +239,7 @@ namespace Library
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 			Effects.Make3dEdge(g,new Rectangle(0,0,w,h));
 			Font f = new Font("Microsoft Sans Serif",15.75f,FontStyle.Bold,GraphicsUnit.Point);
-			string s;
-			s = TableMess.Table["DrawHeading"];
+			string s = TableMess.Table["DrawHeading"];
 			// Centre the text in the client area. The shadow copy is drawn 2 px right and down,
 			// then the light text on top of it.
 			Size sz = g.MeasureString(s,f).ToSize();
@@ -264,8 +263,7 @@ namespace Library
 			bool again=true;
 			while (true)
 				{
-				OpenFileDialog FD;
-				FD = new OpenFileDialog();
+				OpenFileDialog FD = new OpenFileDialog();
 				FD.Filter = "All Files|*.*";
 				FD.RestoreDirectory = true;
 				if (FD.ShowDialog(this)==DialogResult.OK)
@@ -331,8 +329,7 @@ namespace Library
 			LangManager.PullControl(LangDocument.Document.DocumentElement,Cap);
 			Cap.Init.Parent = Init;
 			// With no capture device, report it and return true without opening FormCapture.
-			int nr_dev = Cap.Video.ListDevice.Count;
-			if (nr_dev == 0)
+			if (Cap.Video.ListDevice.Count == 0)
 				{
 				string Caption = TableMess.Table["ErrHeading"];
 				string Mess = TableMess.Table["ErrNoDevice"];

@@ -108,17 +108,16 @@ namespace Library
 			}
 		/// <summary>
 		/// Only shrinks, and keeps the aspect ratio. A narrower image is copied at full size.
-		/// Example: 2000x1500 at w=500 gives 500x375, with integer division truncating. Returns
+		/// Example: 2000x1500 at width 500 gives 500x375, with integer division truncating. Returns
 		/// null when no image is set.
 		/// </summary>
-		private Bitmap ScaleToWidth(int w)
+		private Bitmap ScaleToWidth(int width)
 			{
 			Bitmap bmp = null;
 			if (the_image != null)
 				{
-				if (w < the_image.Width)
+				if (width < the_image.Width)
 					{
-					int width = w;
 					int height = (the_image.Height * width) / the_image.Width;
 					bmp = new Bitmap(width,height);
 					Graphics g = Graphics.FromImage(bmp);

@@ -184,7 +184,6 @@ namespace Library
 				}
 			set
 				{
-				int val = value;
 				ArrayList C = GetControls();
 				int c = C.Count;
 				for (int i=0; i<c; i++)
@@ -195,12 +194,12 @@ namespace Library
 				// -1 leaves all buttons unchecked. An index that is out of range or points to a
 				// hidden button falls back to the first enabled one, so a saved Video choice under
 				// Default selects File.
-				if (val != -1)
+				if (value != -1)
 					{
 					bool found = false;
-					if (val < C.Count)
+					if (value < C.Count)
 						{
-						RadioButton R = (RadioButton)C[val];
+						RadioButton R = (RadioButton)C[value];
 						if (R.Enabled)
 							{
 							R.Checked = true;

@@ -245,9 +245,9 @@ namespace Library
 			Size sz = g.MeasureString(s,f).ToSize();
 			int x = (w-sz.Width)/2;
 			int y = (h-sz.Height)/2;
-			int z = 2;
+			int offset = 2;
 			SolidBrush br2 = new SolidBrush(Color.FromArgb(96,Color.Black));
-			g.DrawString(s,f,br2,x+z,y+z);
+			g.DrawString(s,f,br2,x+offset,y+offset);
 			br2.Dispose();
 			SolidBrush br3 = new SolidBrush(Color.FromArgb(240,240,240));
 			g.DrawString(s,f,br3,x,y);

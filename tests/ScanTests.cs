@@ -68,7 +68,11 @@ public class ScanTests : IDisposable
 		string bad = Path.Combine(dir,"bad.png");
 		File.WriteAllText(bad,"no image");
 		Environment.SetEnvironmentVariable("SCAN_STANDIN_IMAGE",bad);
-		Func<Form,bool> error = f => Driver.Message(f) != null && Driver.Message(f).StartsWith("The scanner did not deliver an image. (") && Driver.Message(f).Contains(bad);
+		Func<Form,bool> error = f =>
+			{
+			string m = Driver.Message(f);
+			return m != null && m.StartsWith("The scanner did not deliver an image. (") && m.Contains(bad);
+			};
 		Assert.True(Scan(ScanSource.Scan,
 			f => error(f) && Driver.Push(f,"PushOK"),
 			f => error(f) && Driver.Push(f,"PushCancel")));
